@@ -25,9 +25,10 @@ namespace IXTANIX.UI.Buttons.Example
         {
             var image = new Bitmap(64, 64);
             using (var g = Graphics.FromImage(image))
+            using (var brush = new SolidBrush(fill))
             {
                 g.Clear(Color.White);
-                g.FillEllipse(new SolidBrush(fill), 8, 8, 48, 48);
+                g.FillEllipse(brush, 8, 8, 48, 48);
             }
             var button = new IxButton();
             button.Size = new Size(100, 90);

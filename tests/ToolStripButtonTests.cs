@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
@@ -41,7 +42,7 @@ namespace IXTANIX.UI.Buttons.Tests
             using (var button = new IxButton())
             {
                 Click(button);
-                var senders = new System.Collections.Generic.List<object>();
+                var senders = new List<object>();
                 button.ButtonClick += (sender, e) => senders.Add(sender);
                 Click(button);
                 Assert.Equal(new object[] { button }, senders);
