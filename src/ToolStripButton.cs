@@ -36,8 +36,6 @@ namespace IXTANIX.UI.Buttons
             set
             {
                 select_value = value;
-                // The bar takes SelectColor only here, so changing SelectColor later has no effect
-                // until SelectButton is set again.
                 if (select_value) pictureBox_Select.BackColor = this.SelectColor;
                 else pictureBox_Select.BackColor = Color.Transparent;
             }
@@ -56,11 +54,21 @@ namespace IXTANIX.UI.Buttons
                 this.tableLayoutPanel1.RowStyles[1].Height = value;
             }
         }
+        private Color select_color;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Browsable(true)]
         [Description("Color de linea de selección")]
         [Category("_Select")]
-        public Color SelectColor { get; set; }
+        public Color SelectColor
+        {
+            get { return select_color; }
+            set
+            {
+                select_color = value;
+                // Repaint the bar if already selected, whichever of the two is set first.
+                if (select_value) pictureBox_Select.BackColor = value;
+            }
+        }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Category("_Image")]
         [Browsable(true)]

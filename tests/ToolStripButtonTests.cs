@@ -50,19 +50,23 @@ namespace IXTANIX.UI.Buttons.Tests
         }
 
         [Fact]
-        public void SelectButtonPaintsTheBarInTheColourTakenWhenSet()
+        public void SelectButtonPaintsTheBarInSelectColorWhicheverIsSetFirst()
         {
             using (var button = new IxButton())
             {
                 var bar = Inner<PictureBox>(button, "pictureBox_Select");
-                button.SelectColor = Color.Orange;
                 button.SelectButton = true;
+                button.SelectColor = Color.Orange;
                 Assert.Equal(Color.Orange, bar.BackColor);
                 button.SelectColor = Color.Blue;
-                Assert.Equal(Color.Orange, bar.BackColor);
+                Assert.Equal(Color.Blue, bar.BackColor);
                 button.SelectButton = false;
                 Assert.False(button.SelectButton);
                 Assert.Equal(Color.Transparent, bar.BackColor);
+                button.SelectColor = Color.Orange;
+                Assert.Equal(Color.Transparent, bar.BackColor);
+                button.SelectButton = true;
+                Assert.Equal(Color.Orange, bar.BackColor);
             }
         }
 
